@@ -1,0 +1,16 @@
+using System;
+using Unity.Entities;
+using Unity.Mathematics;
+using Unity.Transforms;
+
+namespace Unity.Transforms
+{
+    /// <summary>
+    /// Represents the global (or world-space) transformation matrix of an entity.
+    /// </summary>
+    [Serializable]
+    public struct LocalToWorld : IComponentData
+    {
+        public float4x4 Value;
+    }
+}
