@@ -20,36 +20,36 @@ public class AdCallingTestJS : MonoBehaviour
     /// </summary>
     public void ShowStartButtonPressAdd()
     {
-        AdInitializerJS.ShowStartButtonPressAdd();
+        AdInitializer.ShowStartButtonPressAdd();
     }
 
     public void ShowGamePlayStartAdd()
     {
-        AdInitializerJS.ShowGamePlayStartAdd();
+        AdInitializer.ShowGamePlayStartAdd();
     }
     public void ShowGamePausedAdd()
     {
-        AdInitializerJS.ShowGamePausedAdd();
+        AdInitializer.ShowGamePausedAdd();
     }
     public void ShowGameCompleteScreenAdd()
     {
-        AdInitializerJS.ShowGameCompleteScreenAdd();
+        AdInitializer.ShowGameCompleteScreenAdd();
     }
     public void ShowGameFaillScreenAdd()
     {
-        AdInitializerJS.ShowGameFaillScreenAdd();
+        AdInitializer.ShowGameFaillScreenAdd();
     }
     public void ShowBackToMainMenuScreenAdd()
     {
-        AdInitializerJS.ShowBackToMainMenuScreenAdd();
+        AdInitializer.ShowBackToMainMenuScreenAdd();
     }
     public void ShowSelectionScreenEntredAd()
     {
-        AdInitializerJS.ShowSelectionScreenEntredAd();
+        AdInitializer.ShowSelectionScreenEntredAd();
     }
     public void ShowGameStartedAdd()
     {
-        AdInitializerJS.ShowGameStartedAdd();
+        AdInitializer.ShowGameStartedAdd();
     }
 
     public void Main()

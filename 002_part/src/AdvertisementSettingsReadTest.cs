@@ -23,7 +23,7 @@ public class AdvertisementSettingsReadTest : MonoBehaviour
     public void GetOnlineFileDataButtonClick()
     {
         Debug.Log("Get File");
-        GetOnlineFileData();
+        StartCoroutine(GetOnlineFileData());
     }
 
 	/// <summary>
@@ -39,6 +39,8 @@ public class AdvertisementSettingsReadTest : MonoBehaviour
 
     public void ShowAllAds()
     {
+        foreach (AdvertisementEventType adEvent in System.Enum.GetValues(typeof(AdvertisementEventType)))
+            AdInitializer.ShowAd(adEvent);
     }
 
     // A test function that tests to see which advertisement type is being shown at the set event

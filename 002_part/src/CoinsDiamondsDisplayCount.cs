@@ -8,9 +8,6 @@ public class CoinsDiamondsDisplayCount : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Every time this starts, the stored coin total is overwritten with zero, whatever was
-        // saved.
-        PlayerPrefs.SetInt("TotalCoins", 0);
     }
 
     // Update is called once per frame

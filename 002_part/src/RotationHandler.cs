@@ -20,8 +20,6 @@ public class RotationHandler : MonoBehaviour
     {
         Vector3 vector = new Vector3(x, y, z);
 
-        // Speed is applied twice, so rotation grows with its square: speed 50 on axis z 1 turns
-        // 2500 degrees per second.
-        transform.Rotate(vector * speed * Time.deltaTime * speed);
+        transform.Rotate(vector * speed * Time.deltaTime);
     }
 }

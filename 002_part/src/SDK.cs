@@ -1,4 +1,3 @@
-using DanielLochner.Assets.SimpleScrollSnap;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -6,7 +5,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
-using TMPro;
 
 /// <summary>
 /// Bridges game code to the native ad layer held in marReceive. This object is passed to

@@ -26,6 +26,10 @@ public class ShipCreate : MonoBehaviour {
         // earlier.
         shipCreate = this;
         createArea = GameManager.gameManager.oceanAreaLength;
+
+        CreatePlayer();
+        CreateShips();
+        StartCoroutine(CreateEnum());
     }
 
     string shipTag = "Ship";
@@ -182,8 +186,8 @@ public class ShipCreate : MonoBehaviour {
         Vector3 pos;
         while (true)
         {
-            // x ranges over [-createArea+2, createArea] and z over [-createArea+2, createArea-2].
-            pos = new Vector3(Random.Range(-createArea + 2, createArea), 0, Random.Range(-createArea + 2, createArea - 2));
+            // x and z range over [-createArea+2, createArea-2].
+            pos = new Vector3(Random.Range(-createArea + 2, createArea - 2), 0, Random.Range(-createArea + 2, createArea - 2));
             if (isOpen(pos))
             {
                 break;

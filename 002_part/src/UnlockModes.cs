@@ -19,9 +19,9 @@ public class UnlockModes : MonoBehaviour {
 	void UnlockModesAutomatically()
 	{
 		for (int i = 0; i < Modes.Length; i++) {
-			if (Modes [i].GetComponent<ModeLockController>().islocked) {
-				if (PlayerPrefs.GetInt ("TotalGems") >= Modes [i].GetComponent<ModeLockController>().price) {
-					Modes [i].GetComponent<ModeLockController>().Purchase ();
+			if (Modes [i].GetComponent<LockController>().islocked) {
+				if (PlayerPrefs.GetInt ("TotalGems") >= Modes [i].GetComponent<LockController>().price) {
+					Modes [i].GetComponent<LockController>().Purchase ();
 				}
 			}
 		}

@@ -1,0 +1,4 @@
+public class EnumManager
+{
+    public enum ShipType { Sloop, Fighter, BateringRam, Long, Catapult, Trebuchet }
+}

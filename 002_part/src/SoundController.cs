@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SoundController : MonoBehaviour
+{
+    public AudioSource ButtonAudioSource;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class StateController : MonoBehaviour
+{
+    public State currentState;
+    public State remainState;
+}
