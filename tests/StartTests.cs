@@ -1,18 +1,18 @@
 using UnityEngine;
+using static UnityEngine.EngineHost;
 using Xunit;
 
-namespace GameTests
+namespace GameTests;
+
+public class StartTests : SceneTest
 {
-    public class StartTests : SceneTest
+    [Fact]
+    public void FirstSceneOpensTheMainMenuOnceItsAnimationHasRun()
     {
-        [Fact]
-        public void FirstSceneOpensTheMainMenuOnceItsAnimationHasRun()
-        {
-            new GameObject("Loading").AddComponent<MASHStartLoading>();
-            EngineHost.Frames(11);
-            Assert.NotEqual("MainMenu", EngineHost.Scene);
-            EngineHost.Frames(1);
-            Assert.Equal("MainMenu", EngineHost.Scene);
-        }
+        Add<MASHStartLoading>("Loading");
+        Frames(11);
+        Assert.NotEqual("MainMenu", Scene);
+        Frames(1);
+        Assert.Equal("MainMenu", Scene);
     }
 }
