@@ -75,14 +75,15 @@ public class ShipBattleTests : SceneTest
     public void BulletsHurtOtherShipsInRangeAndSinkThemAtNoHealth()
     {
         Battle();
-        Fighter shooter = Ship<Fighter>(new Vector3(0, 0, 0), 1, 10);
+        Fighter shooter = Ship<Fighter>(new Vector3(0, 0, 0), 1, 20);
+        shooter.cannonPos[0].localPosition = new Vector3(0, 0, -4);
         Fighter target = Ship<Fighter>(new Vector3(0, 0, 10), 0);
-        Fighter far = Ship<Fighter>(new Vector3(0, 0, -12), 0);
+        Fighter far = Ship<Fighter>(new Vector3(0, 0, -20), 0);
         int damaged = 0;
         target.DamageShipEvent += () => damaged++;
         shooter.reloadTime = 2;
         shooter.Fire();
-        Frames(5);
+        Frames(7);
         Assert.True(target.health == 5 && damaged == 1);
         Assert.Empty(All<Bullet>());
 
@@ -95,7 +96,7 @@ public class ShipBattleTests : SceneTest
         shooter.transform.Rotate(new Vector3(0, 180, 0));
         shooter.reloadTime = 2;
         shooter.Fire();
-        Frames(5);
+        Frames(7);
         Assert.True(target == null);
         Assert.DoesNotContain(target, LeaderBoardManager.leaderBoardManager.leaderBoardList);
     }
