@@ -7,11 +7,7 @@ namespace UnityEngine
     public class Collider : Component { public bool enabled = true; }
     public class BoxCollider : Collider { }
 
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-        public Vector3 velocity;
-    }
+    public class Rigidbody : Component { public bool isKinematic; }
 
     public class Renderer : Component { public bool enabled = true; }
     public class MeshRenderer : Renderer { }
