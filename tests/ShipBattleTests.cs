@@ -152,7 +152,7 @@ public class ShipBattleTests : SceneTest
         GameObject rock = new GameObject("Rock") { tag = "Ship" };
         rock.AddComponent<BoxCollider>();
         ShipCreate creator = Add<ShipCreate>("ShipCreate");
-        Frame();
+        Frames(5);
 
         var ships = LeaderBoardManager.leaderBoardManager.leaderBoardList;
         Assert.Same(prefabs.player, ships.Single(s => s.GetComponent<PlayerControl>()).gameObject);
