@@ -52,7 +52,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static Collider[] OverlapSphere(Vector3 position, float radius) => EngineHost.Live().SelectMany(g => g.components).OfType<Collider>()
+        public static Collider[] OverlapSphere(Vector3 position, float radius) => EngineHost.LiveComponents<Collider>()
             .Where(c => c.enabled && Vector3.Distance(c.transform.position, position) <= radius).ToArray();
     }
 

@@ -87,13 +87,15 @@ namespace UnityEngine
             if (pendingScene != null) LoadScene();
         }
 
-        static List<MonoBehaviour> Behaviours() => Live().SelectMany(g => g.components).OfType<MonoBehaviour>()
+        static List<MonoBehaviour> Behaviours() => LiveComponents<MonoBehaviour>()
             .Where(b => Application.isPlaying || b.GetType().IsDefined(typeof(ExecuteInEditMode), true)).ToList();
 
         static bool Runs(MonoBehaviour b) => b && b.enabled && b.gameObject.activeInHierarchy;
 
         /// <summary>Every component of type T that the scene holds, on active or inactive objects.</summary>
         public static List<T> All<T>() => objects.Where(g => g.InScene).SelectMany(g => g.components).OfType<T>().ToList();
+
+        internal static IEnumerable<T> LiveComponents<T>() => Live().SelectMany(g => g.components).OfType<T>();
 
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.InScene && g.activeInHierarchy).ToList();
 

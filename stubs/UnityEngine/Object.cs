@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
 
-        public static T FindObjectOfType<T>() where T : Object => EngineHost.Live().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => EngineHost.LiveComponents<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
