@@ -24,7 +24,10 @@ public class MiscTests : SceneTest
     [Fact]
     public void SingletonKeepsTheFirstInstanceAcrossScenes()
     {
-        UnitySingleton first = Add<UnitySingleton>("First");
+        GameObject scene = Inactive("First");
+        scene.AddComponent<SingletonReader>();
+        UnitySingleton first = scene.AddComponent<UnitySingleton>();
+        scene.SetActive(true);
         GameObject copy = new GameObject("Copy");
         copy.AddComponent<UnitySingleton>();
         Assert.True(copy == null);
@@ -147,4 +150,9 @@ public class MiscTests : SceneTest
         Assert.Null(link.AddComponent<AttachComponent>());
         Assert.Equal(2, link.GetComponent<AttachComponent>().Value.Child.Index);
     }
+}
+
+public class SingletonReader : MonoBehaviour
+{
+    void Awake() => _ = UnitySingleton.Instance;
 }

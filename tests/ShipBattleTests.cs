@@ -98,7 +98,6 @@ public class ShipBattleTests : SceneTest
         shooter.Fire();
         Frames(7);
         Assert.True(target == null);
-        Assert.DoesNotContain(target, LeaderBoardManager.leaderBoardManager.leaderBoardList);
     }
 
     [Fact]

@@ -30,12 +30,12 @@ public class UnitySingleton : MonoBehaviour
 
 
     /// <summary>
-    /// The first instance to wake claims the slot and survives scene loads; any later copy destroys
-    /// its whole GameObject.
+    /// The first instance to wake, or the one the getter found before it woke, claims the slot and
+    /// survives scene loads; any later copy destroys its whole GameObject.
     /// </summary>
     public virtual void Awake()
     {
-        if (instance == null)
+        if (instance == null || instance == this)
         {
             Debug.Log("This Will Get Called One Time Only, No Matter What Happens");
             instance = this;
