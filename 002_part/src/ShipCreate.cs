@@ -135,27 +135,29 @@ public class ShipCreate : MonoBehaviour {
             maxXp += i + GameManager.gameManager.levelUpSum;
         }
 
+        int xp;
         if (GameManager.playerXp==0)
         {
-            Random.Range(0, maxXp);
+            xp = Random.Range(0, maxXp);
             if (Random.Range(0,100)>85)
             {
-                Mathf.RoundToInt(maxXp * Random.Range(1f, 2f));
+                xp = Mathf.RoundToInt(maxXp * Random.Range(1f, 2f));
             }
             
         }
         else
         {
-            Random.Range((int)GameManager.playerXp / 5, (int)(GameManager.playerXp / 1.25f)) ;
+            xp = Random.Range((int)GameManager.playerXp / 5, (int)(GameManager.playerXp / 1.25f)) ;
         }
 
         // Every AI ship is a Sloop with a whole-degree yaw of 0 to 359. It starts in lookState at
-        // level 1.
+        // level 1, with the XP drawn above.
         GameObject spawned = Instantiate(PrefabManager.prefabManager.shipClass.Sloop, pos, Quaternion.Euler(new Vector3(0, Random.Range(0,360))));
         spawned.AddComponent<AIControl>();
         spawned.GetComponent<StateController>().currentState = PrefabManager.prefabManager.lookState;
         spawned.GetComponent<StateController>().remainState = PrefabManager.prefabManager.remain;
         spawned.GetComponent<BaseShipModel>().shipLevel = 1;
+        spawned.GetComponent<BaseShipModel>().totalXp = xp;
        
         yield return endFrame;
     }
