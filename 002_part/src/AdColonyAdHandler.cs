@@ -11,6 +11,7 @@ public class AdColonyAdHandler : MonoBehaviour
 
     // the Interstitial Ad loaded by AdColony
     public static InterstitialAd Ad;
+    static bool initialized;
     
 
 	void Start ()
@@ -23,8 +24,10 @@ public class AdColonyAdHandler : MonoBehaviour
     #region AdColony Handling
     public static void InitializeAdColony()
     {
-        // These are += subscriptions, so each extra call to InitializeAdColony adds another copy
-        // of every handler.
+        // The SDK's events are static, so the handlers are added once; a reloaded scene or a second
+        // handler finds them in place.
+        if (initialized) return;
+        initialized = true;
         Ads.OnConfigurationCompleted += delegate (List<Zone> zones_)
         {
             Debug.Log("AdColony.Ads.OnConfigurationCompleted called");

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine;
 
 namespace AdColony
 {
@@ -51,20 +50,6 @@ namespace AdColony
         public static event Action<InterstitialAd, string, AdsIAPEngagementType> OnIAPOpportunity;
         public static event Action<string, bool, string, int> OnRewardGranted;
         public static event Action<string, string> OnCustomMessageReceived;
-
-        static Ads()
-        {
-            EngineHost.Resets += () =>
-            {
-                zones.Clear();
-                OnConfigurationCompleted = null;
-                OnRequestInterstitial = OnOpened = OnClosed = OnExpiring = null;
-                OnRequestInterstitialFailedWithZone = null;
-                OnIAPOpportunity = null;
-                OnRewardGranted = null;
-                OnCustomMessageReceived = null;
-            };
-        }
 
         public static void Configure(string appId, AppOptions options, params string[] zoneIds)
         {

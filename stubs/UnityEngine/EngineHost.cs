@@ -28,10 +28,8 @@ namespace UnityEngine
         public static readonly List<string> Log = new List<string>();
         /// <summary>The labels OnGUI drew in the last frame, with their colour.</summary>
         public static readonly List<(string text, Color color)> Labels = new List<(string, Color)>();
-        /// <summary>Stand-ins with static state clear it here.</summary>
-        public static event Action Resets;
 
-        /// <summary>Drops every object and all engine state, as a new run of the game.</summary>
+        /// <summary>Drops every object and all engine state; the scripts' and SDKs' static fields keep theirs.</summary>
         public static void Reset()
         {
             foreach (GameObject g in objects) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); }
@@ -39,7 +37,6 @@ namespace UnityEngine
             now = 0; frame = 0; pendingScene = null; Scene = ""; QuitRequested = false;
             Time.timeScale = 1; Application.isPlaying = true; GUI.color = Color.white;
             PlayerPrefs.values.Clear();
-            Resets?.Invoke();
         }
 
         /// <summary>Holds a key down for the next frame (GetKeyDown and GetKeyUp both answer it).</summary>
