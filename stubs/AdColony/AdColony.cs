@@ -42,7 +42,7 @@ namespace AdColony
 
     public static class Ads
     {
-        static readonly List<string> zones = new List<string>();
+        static readonly HashSet<string> zones = new HashSet<string>();
 
         public static event Action<List<Zone>> OnConfigurationCompleted;
         public static event Action<InterstitialAd> OnRequestInterstitial, OnOpened, OnClosed, OnExpiring;
@@ -53,7 +53,7 @@ namespace AdColony
 
         public static void Configure(string appId, AppOptions options, params string[] zoneIds)
         {
-            zones.AddRange(zoneIds);
+            zones.UnionWith(zoneIds);
             OnConfigurationCompleted?.Invoke(zoneIds.Select(id => new Zone { Identifier = id }).ToList());
         }
 

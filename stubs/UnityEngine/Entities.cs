@@ -6,7 +6,6 @@ namespace Unity.Entities
     public struct Entity
     {
         public int Index;
-        public int Version;
     }
 
     public interface IComponentData { }
