@@ -23,11 +23,11 @@ public class LockController : MonoBehaviour
         // free starts locked.
         if(PlayerPrefs.GetInt(prefix+id)==0)
         {
-          Unlock(true);
+          SetLocked(true);
         }
         else
         {
-           Unlock(false);
+           SetLocked(false);
         }
         
     }
@@ -45,12 +45,12 @@ public class LockController : MonoBehaviour
         PlayerPrefs.SetInt("TotalCoins",totalCoins);
         Debug.Log("prefix "+ prefix+" id "+id );
         PlayerPrefs.SetInt(prefix+id,1);
-        Unlock(false);
+        SetLocked(false);
     }
 
-    void Unlock(bool u)
+    void SetLocked(bool locked)
     {
-      islocked =u;
-      lockImage.SetActive(u);
+      islocked =locked;
+      lockImage.SetActive(locked);
     }
 }
