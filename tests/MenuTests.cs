@@ -81,7 +81,7 @@ public class MenuTests : SceneTest
         PlayerPrefs.SetInt("SelectedVehicleNum", selected);
         GameObject g = Inactive("Garage");
         MainMenuGarage garage = g.AddComponent<MainMenuGarage>();
-        foreach (string part in new[] { "MainMenu", "VehicleSelection", "LevelSelection", "BlackOut", "SelectBtn", "LockIcon", "NextBtn", "PrevBtn", "NotCoinsDialog", "ReturnDialog", "addcoi23n" })
+        foreach (string part in new[] { "MainMenu", "VehicleSelection", "LevelSelection", "BlackOut", "SelectBtn", "LockIcon", "NextBtn", "PrevBtn", "NotCoinsDialog", "ReturnDialog", "AddCoinBtn" })
             typeof(MainMenuGarage).GetField(part).SetValue(garage, new GameObject(part));
         garage.TotalCoins = g.AddComponent<Text>();
         garage.VehicleTransform = new GameObject("Stand").transform;
@@ -140,7 +140,7 @@ public class MenuTests : SceneTest
     {
         Sdk("1005", out _);
         MainMenuGarage garage = Garage(100, 0);
-        Assert.False(garage.addcoi23n.activeSelf);
+        Assert.False(garage.AddCoinBtn.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("Vehicle0"));
         Assert.False(garage.Vehicles[0].GetComponent<LockController>().islocked);
 

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Serialization;
 
 /// <summary>
 /// Garage screen. It steps through Vehicles, shows one at a time at VehicleTransform, and spends
@@ -24,13 +25,14 @@ public class MainMenuGarage : MonoBehaviour
 	public GameObject PurchaseDialog;
 	public GameObject NotCoinsDialog;
 	public GameObject ReturnDialog;
-	public GameObject addcoi23n;
+	[FormerlySerializedAs("addcoi23n")]
+	public GameObject AddCoinBtn;
     private void Awake()
     {
-		// Hides addcoi23n when the SDK object's Honornumber equals "1005". Update repeats the
+		// Hides AddCoinBtn when the SDK object's Honornumber equals "1005". Update repeats the
 		// check every frame, so the object stays hidden even if something turns it back on.
 		if (FindObjectOfType<SDK>().Honornumber == "1005")
-			addcoi23n.SetActive(false);
+			AddCoinBtn.SetActive(false);
 	}
     void Start()
 	{
@@ -43,7 +45,7 @@ public class MainMenuGarage : MonoBehaviour
 	void Update()
     {
         if (FindObjectOfType<SDK>().Honornumber == "1005")
-            addcoi23n.SetActive(false);
+            AddCoinBtn.SetActive(false);
     }
 
     #region VEHICLE SELECTION

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's built-in components and attributes: they keep the state the scripts set and render, simulate or play nothing.
+// Stand-in for the Unity engine's built-in components and attributes (with UnityEngine.Serialization's FormerlySerializedAs): they keep the state the scripts set and render, simulate or play nothing.
 using System;
 using System.Collections.Generic;
 
@@ -58,4 +58,9 @@ namespace UnityEngine
     public class DisallowMultipleComponent : Attribute { }
     public class CreateAssetMenu : Attribute { public string menuName; }
     public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+}
+
+namespace UnityEngine.Serialization
+{
+    public class FormerlySerializedAsAttribute : System.Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
 }
