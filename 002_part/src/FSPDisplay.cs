@@ -27,7 +27,6 @@ public class FSPDisplay : MonoBehaviour
         float msec = deltaTime * 1000.0f;
         // deltaTime starts at 0, so the first frames show an infinite rate.
         float fps = 1.0f / deltaTime;
-        float ii = Time.deltaTime;
         // Red below 10 fps, yellow below 30, green otherwise.
         if (fps < 10)
         {
@@ -43,7 +42,7 @@ public class FSPDisplay : MonoBehaviour
         }
 
         // Time.deltaTime is 0 when timeScale is 0. The text is then fully transparent.
-        if (ii == 0)
+        if (Time.deltaTime == 0)
         {
             style.normal.textColor = new Color(0.0f, 0.0f, 0.0f, 0.0f);
         }
