@@ -78,7 +78,7 @@ public class MainMenuController : MonoBehaviour
     public void CloseSettings()
     {
         sound.ButtonAudioSource.Play();
-        SettingsScreen.SetActive(false);;
+        SettingsScreen.SetActive(false);
     }
 
      /// <summary>
