@@ -1,7 +1,6 @@
 using System;
 using Unity.Entities;
 using Unity.Mathematics;
-using Unity.Transforms;
 
 namespace Unity.Transforms
 {

@@ -1,4 +1,3 @@
-using Array = System.Array;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
